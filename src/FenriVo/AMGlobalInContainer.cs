@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace FenriVo
+{
+    /// <summary>
+    /// Parameterless event handler type.
+    /// </summary>
+    public delegate void EmptyEventHandler();
+}
