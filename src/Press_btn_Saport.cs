@@ -77,12 +77,14 @@ public class Press_btn_Saport : MonoBehaviour {
             {
                 _isPleyStrunaS = true;
                 uiSprite.alpha = 1;
-                // The bar grows 5 per frame held, up to 100, and the source volume grows with it.
-                saportIsPlay._widthUp();
-                uiSprite.height = saportIsPlay._resazBtn;
                 audioSource.Play();
                 moveStruna._isMove = true;
                 BtnsOff();
+            }
+            // The bar grows 5 per frame held, up to 100, and the source volume grows with it.
+            if (_isPleyStrunaS) {
+                saportIsPlay._widthUp();
+                uiSprite.height = saportIsPlay._resazBtn;
             }
 		}
 		else {
