@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -75,7 +74,7 @@ public class InstrumentTests
             Run("frames");
             int height = Math.Min(20 + 5 * frame, 100);
             Assert.Equal(height, scene.saportIsPlay._resazBtn);
-            Assert.Equal(height, scene.buttons["B1"].GetComponent<UISprite>().height);
+            Assert.Equal(height, Script<UISprite>("B1").height);
             Assert.Equal(0.01f * height / 0.98f, scene.saportSource.volume, 4);
         }
         Assert.True(scene.saportSource.isPlaying);
@@ -85,7 +84,7 @@ public class InstrumentTests
         scene.buttons["B2"].SendMessage("OnDragOver", null);
         Run("frames");
         Assert.False(Script<Press_btn_Saport>("B2")._isPleyStrunaS);
-        Assert.Equal(20, scene.buttons["B2"].GetComponent<UISprite>().height);
+        Assert.Equal(20, Script<UISprite>("B2").height);
 
         Run("out B2", "release B1");
         Assert.Equal(20, scene.saportIsPlay._resazBtn);
