@@ -15,8 +15,8 @@ public class Press_btn_Saport : MonoBehaviour {
 	AudioSource audioSource;
     MoveStruna moveStruna;
 	
-	float delysoung = 3;
-	const float _timesoung = 3;
+	float delaySound = _timeSound;
+	const float _timeSound = 3;
 
 	void OnPress(bool pressed) {
         if (pressed)
@@ -94,11 +94,11 @@ public class Press_btn_Saport : MonoBehaviour {
                 if(uiSprite.alpha < 0.01f) { uiSprite.alpha = 0.01f; }
             }
 
-            // Counts three frames after release before clearing the play flags; e.g. delysoung 3
+            // Counts three frames after release before clearing the play flags; e.g. delaySound 3
             // gives three decrements, then the reset on the fourth frame.
-            if (delysoung > 0) { delysoung--; }
+            if (delaySound > 0) { delaySound--; }
             else {
-                delysoung = _timesoung;
+                delaySound = _timeSound;
                 // Only the button that started the sound clears the flags, so idle buttons never
                 // stop the string.
                 if (_isPleyStrunaS) {
