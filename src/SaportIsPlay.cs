@@ -38,11 +38,11 @@ public class SaportIsPlay : MonoBehaviour {
         sndSource.volume = 0;
     }
     #region Только одно из деления
-    public void isAllPlay(bool _isBool)
+    public void isAllPlay(bool isPlaying)
     {
         foreach (Press_btn_Saport subj in struns)
         {
-            subj._isPleyStrunaS = _isBool;
+            subj._isPleyStrunaS = isPlaying;
         }
     }
     public bool isOnePlay()

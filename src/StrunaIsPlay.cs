@@ -12,10 +12,10 @@ public class StrunaIsPlay : MonoBehaviour {
         struns = GetComponentsInChildren<Press_btn_Struna>();   
 	}
     #region Только одно из деления
-    public void isAllPlay(bool _isBool) {
+    public void isAllPlay(bool isPlaying) {
         foreach (Press_btn_Struna subj in struns)
         {
-            subj._isPleyStruna = _isBool;
+            subj._isPleyStruna = isPlaying;
         }
     }
     public bool isOnePlay()
