@@ -9,7 +9,7 @@ public class SaportIsPlay : MonoBehaviour {
     
     public bool _isPressingSaport;
 
-    private Press_btn_Saport[] struns;
+    private Press_btn_Saport[] saports;
 
     //максимальная влыка
     float volplus = 0.01f;
@@ -32,7 +32,7 @@ public class SaportIsPlay : MonoBehaviour {
 
     void Start()
     {
-        struns = GetComponentsInChildren<Press_btn_Saport>();
+        saports = GetComponentsInChildren<Press_btn_Saport>();
         sndSource = GetComponent<AudioSource>();
         mixer = sndSource.outputAudioMixerGroup;
         sndSource.volume = 0;
@@ -40,14 +40,14 @@ public class SaportIsPlay : MonoBehaviour {
     #region Только одно из деления
     public void isAllPlay(bool isPlaying)
     {
-        foreach (Press_btn_Saport subj in struns)
+        foreach (Press_btn_Saport subj in saports)
         {
             subj._isPleyStrunaS = isPlaying;
         }
     }
     public bool isOnePlay()
     {
-        foreach (Press_btn_Saport subj in struns)
+        foreach (Press_btn_Saport subj in saports)
         {
             if (subj._isPleyStrunaS)
             {
@@ -95,7 +95,7 @@ public class SaportIsPlay : MonoBehaviour {
         sbros = true;
         _widthMin();
         //сброс сапорта
-                foreach (Press_btn_Saport subj in struns) 
+                foreach (Press_btn_Saport subj in saports) 
                 {
                     subj.GetComponent<UISprite>().alpha = 0;
                 }
